@@ -1,0 +1,10 @@
+namespace QuasaDex.Network.Core.Http
+{
+    public enum TlsVersion
+    {
+        Tls10,
+        Tls11,
+        Tls12,
+        Tls13
+    }
+}

@@ -1,0 +1,9 @@
+namespace QuasaDex.Network.Core.Reachability
+{
+    public enum NMConnectedNetworkType
+    {
+        None,
+        Mobile,
+        Wifi
+    }
+}
