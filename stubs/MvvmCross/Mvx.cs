@@ -1,16 +1,16 @@
 // Stands in for MvvmCross 5 (MvvmCross.Platform.Mvx), which no package registry here serves.
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 
 namespace MvvmCross.Platform
 {
     public static class Mvx
     {
-        private static readonly Dictionary<Type, Lazy<object>> _singletons = new Dictionary<Type, Lazy<object>>();
+        private static readonly ConcurrentDictionary<Type, Lazy<object>> _singletons = new ConcurrentDictionary<Type, Lazy<object>>();
 
-        public static void RegisterSingleton<T>(T instance) => Register(typeof(T), new Lazy<object>(() => instance));
+        public static void RegisterSingleton<T>(T instance) => _singletons[typeof(T)] = new Lazy<object>(() => instance);
 
-        public static void RegisterSingleton<T>(Func<T> constructor) => Register(typeof(T), new Lazy<object>(() => constructor()));
+        public static void RegisterSingleton<T>(Func<T> constructor) => _singletons[typeof(T)] = new Lazy<object>(() => constructor());
 
         public static T Resolve<T>()
         {
@@ -23,21 +23,9 @@ namespace MvvmCross.Platform
 
         public static bool TryResolve<T>(out T instance)
         {
-            Lazy<object> singleton;
-            lock (_singletons)
-            {
-                _singletons.TryGetValue(typeof(T), out singleton);
-            }
-            instance = singleton == null ? default(T) : (T)singleton.Value;
-            return singleton != null;
-        }
-
-        private static void Register(Type type, Lazy<object> singleton)
-        {
-            lock (_singletons)
-            {
-                _singletons[type] = singleton;
-            }
+            var registered = _singletons.TryGetValue(typeof(T), out var singleton);
+            instance = registered ? (T)singleton.Value : default(T);
+            return registered;
         }
     }
 }

@@ -2,25 +2,22 @@
 // to the subscribers of its type, on the publishing thread.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace MvvmCross.Plugins.Messenger
 {
     public class MvxMessengerHub : IMvxMessenger
     {
-        private readonly Dictionary<Type, List<Delegate>> _subscriptions = new Dictionary<Type, List<Delegate>>();
+        private readonly List<Delegate> _subscribers = new List<Delegate>();
 
         public void Publish<TMessage>(TMessage message) where TMessage : MvxMessage
         {
-            Delegate[] deliveryActions;
-            lock (_subscriptions)
+            Delegate[] subscribers;
+            lock (_subscribers)
             {
-                if (!_subscriptions.TryGetValue(typeof(TMessage), out var subscribers))
-                {
-                    return;
-                }
-                deliveryActions = subscribers.ToArray();
+                subscribers = _subscribers.ToArray();
             }
-            foreach (Action<TMessage> deliveryAction in deliveryActions)
+            foreach (var deliveryAction in subscribers.OfType<Action<TMessage>>())
             {
                 deliveryAction(message);
             }
@@ -28,13 +25,9 @@ namespace MvvmCross.Plugins.Messenger
 
         public void Subscribe<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage
         {
-            lock (_subscriptions)
+            lock (_subscribers)
             {
-                if (!_subscriptions.TryGetValue(typeof(TMessage), out var subscribers))
-                {
-                    _subscriptions[typeof(TMessage)] = subscribers = new List<Delegate>();
-                }
-                subscribers.Add(deliveryAction);
+                _subscribers.Add(deliveryAction);
             }
         }
     }
