@@ -3,9 +3,6 @@ using QuasaDex.Network.Core.DataTransferMonitor;
 
 namespace QuasaDex.Network.DotNet
 {
-    /// <summary>
-    /// The console is this platform's screen, so the indicator is a line written to it.
-    /// </summary>
     public class NMDataTransferMonitorService : NMAbstractDataTransferMonitorService
     {
         protected override void UpdateDataTransferIndicatorVisibility(bool visible) =>
