@@ -23,15 +23,15 @@ namespace QuasaDex.Network.Tests
         [Fact]
         public void InlineBasicAuth_MovesCredentialsFromTheUriIntoTheHeader_AndLeavesOtherUrisAlone()
         {
-            var withCredentials = new HttpRequestMessage(HttpMethod.Get, "https://user:secret@example.com:8443/path?q=1");
-            var withoutCredentials = new HttpRequestMessage(HttpMethod.Get, "http://example.com:8080/path");
+            var withCredentials = new HttpRequestMessage(HttpMethod.Get, "https://user:secret@example.com:8443/path?q=user:secret@c");
+            var withoutCredentials = new HttpRequestMessage(HttpMethod.Get, "http://example.com:8080/path?q=a:b@c");
 
             _basicAuthService.PrepareHttpRequestMessageWithInlineBasicAuth(withCredentials);
             _basicAuthService.PrepareHttpRequestMessageWithInlineBasicAuth(withoutCredentials);
 
-            Assert.Equal(new Uri("https://example.com:8443/path?q=1"), withCredentials.RequestUri);
+            Assert.Equal(new Uri("https://example.com:8443/path?q=user:secret@c"), withCredentials.RequestUri);
             Assert.Equal("Basic dXNlcjpzZWNyZXQ=", withCredentials.Headers.Authorization.ToString());
-            Assert.Equal(new Uri("http://example.com:8080/path"), withoutCredentials.RequestUri);
+            Assert.Equal(new Uri("http://example.com:8080/path?q=a:b@c"), withoutCredentials.RequestUri);
             Assert.Null(withoutCredentials.Headers.Authorization);
         }
     }

@@ -8,7 +8,7 @@ namespace QuasaDex.Network.Core.BasicAuth
 {
     public class NMBasicAuthService : INMBasicAuthService
     {
-        private static string BasicAuthenticationRegex = "(?<=[(http)(https)]://)(.*):(.*)(?=@)";
+        private static string BasicAuthenticationRegex = "(?<=[(http)(https)]://)([^/?#@:]*):([^/?#@]*)(?=@)";
 
         public AuthenticationHeaderValue GetBasicAuthHeader(string username, string password)
         {
@@ -28,7 +28,7 @@ namespace QuasaDex.Network.Core.BasicAuth
                 var username = m.Groups[1].Value;
                 var password = m.Groups[2].Value;
 
-                httpRequestMessage.RequestUri = new Uri(uri.AbsoluteUri.Replace(userInfo + "@", ""));
+                httpRequestMessage.RequestUri = new Uri(uri.AbsoluteUri.Remove(m.Index, userInfo.Length + 1));
 
                 httpRequestMessage.Headers.Authorization = GetBasicAuthHeader(username, password);
             }
