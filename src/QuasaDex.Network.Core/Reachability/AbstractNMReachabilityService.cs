@@ -50,8 +50,7 @@ namespace QuasaDex.Network.Core
         {
             RunOnMainThread(() =>
             {
-                var handler = InternetConnectionAvailabilityChanged;
-                handler?.Invoke(this, _isConnected);
+                InternetConnectionAvailabilityChanged?.Invoke(this, _isConnected);
 
                 var messenger = Mvx.Resolve<IMvxMessenger>();
                 messenger.Publish(new NMInternetConnectionAvailabilityChangedMessage(this, _isConnected));
@@ -62,8 +61,7 @@ namespace QuasaDex.Network.Core
         {
             RunOnMainThread(() =>
             {
-                var handler = ConnectedNetworkTypeChanged;
-                handler?.Invoke(this, _connectedNetworkType);
+                ConnectedNetworkTypeChanged?.Invoke(this, _connectedNetworkType);
 
                 var messenger = Mvx.Resolve<IMvxMessenger>();
                 messenger.Publish(new NMConnectedNetworkTypeChangedMessage(this, _connectedNetworkType));
